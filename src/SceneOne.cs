@@ -50,7 +50,7 @@ public class SceneOne : MonoBehaviour
 	}
 	void sound()
 	{
-	
+		AudioListener.pause=!AudioListener.pause;
 	}
 	void face1()
 	{

@@ -157,6 +157,6 @@ public class SceneThree : MonoBehaviour
 	}
 	void sound()
 	{
-	
+		AudioListener.pause=!AudioListener.pause;
 	}
 }

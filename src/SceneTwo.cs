@@ -65,6 +65,6 @@ public class SceneTwo : MonoBehaviour {
 	}
 	void sound()
 	{
-		
+		AudioListener.pause=!AudioListener.pause;
 	}
 }   
