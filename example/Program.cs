@@ -117,7 +117,7 @@ public static class Program
 				g.SendMessage ("OnMouseUp");
 				break;
 			case "set":
-				FieldInfo f = script.GetType ().GetField (a [1]);
+				FieldInfo f = script.GetType ().GetField (a [1]) ?? throw new ArgumentException ("no field " + a [1]);
 				f.SetValue (script, Convert.ChangeType (a [2], f.FieldType));
 				break;
 			case "show":
