@@ -117,8 +117,6 @@ namespace UnityEngine
 		{
 			if (obj is Component c)
 				c.gameObject.components.Remove (c);
-			if (obj is GameObject g)
-				GameObject.all.Remove (g);
 		}
 
 		public static void DontDestroyOnLoad (Object target)
