@@ -18,10 +18,9 @@ public class SceneOne : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// Escape is polled with GetKey, so while held it requests the previous build index
-			// every frame.
+			// Escape is polled with GetKeyDown, so one press requests the previous build index once.
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
 	}

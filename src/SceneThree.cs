@@ -74,7 +74,7 @@ public class SceneThree : MonoBehaviour
 			}
 		}
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}

@@ -36,7 +36,7 @@ public class SceneThree1 : MonoBehaviour
 			print ("--");
 			GameObject.Find("next").transform.position=new Vector2(2f,3f);
 		}
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}

@@ -40,7 +40,7 @@ public class SceneTwo : MonoBehaviour {
 			}
 		}
 		
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel(Application.loadedLevel-1);
 		}

@@ -60,12 +60,12 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static KeyCode held;
+		public static KeyCode held, heldBefore;
 		public static Vector3 mousePosition;
 
-		public static bool GetKey (KeyCode key)
+		public static bool GetKeyDown (KeyCode key)
 		{
-			return key == held;
+			return key == held && key != heldBefore;
 		}
 	}
 
@@ -286,6 +286,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().ToArray ())
 					if (g.components.Contains (b))
 						b.Frame ();
+			Input.heldBefore = Input.held;
 			if (pending < 0)
 				return;
 			GameObject.all.RemoveAll (g => !g.kept);

@@ -149,6 +149,12 @@ public class GameTests
 			Run ("load " + Application.levels [level], "key Escape");
 			Assert.Equal (level - 1, Application.loadedLevel);
 		}
+		Run ("load Scene4");
+		Input.held = KeyCode.Escape;
+		for (int k = 0; k < 5; k++)
+			Application.Frame (0.02f);
+		Input.held = KeyCode.None;
+		Assert.Equal (3, Application.loadedLevel);
 	}
 
 	[Fact]
