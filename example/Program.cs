@@ -127,7 +127,7 @@ public static class Program
 				return;
 			}
 			Application.Frame (frame);
-			Input.held = KeyCode.None;
+			Input.held = Input.heldBefore = KeyCode.None;
 			if (a [0] == "show")
 				Show ();
 		}

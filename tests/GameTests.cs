@@ -151,10 +151,10 @@ public class GameTests
 		}
 		Run ("load Scene4");
 		Input.held = KeyCode.Escape;
-		for (int k = 0; k < 5; k++)
-			Application.Frame (0.02f);
-		Input.held = KeyCode.None;
+		Run ("wait 0.1");
 		Assert.Equal (3, Application.loadedLevel);
+		Run ("key Escape");
+		Assert.Equal (2, Application.loadedLevel);
 	}
 
 	[Fact]
