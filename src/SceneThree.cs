@@ -11,12 +11,12 @@ public class SceneThree : MonoBehaviour
 	/// <summary>
 	/// Counts fruit drops; once it reaches 2 the next button is moved on screen. It is never reset.
 	/// </summary>
-	int i=0;
+	int drops=0;
 	/// <summary>
-	/// Two x targets a dropped fruit can land on for face1; arr1 holds the face2 targets.
+	/// Two x targets a dropped fruit can land on for face1 and for face2.
 	/// </summary>
-	float[] arr=new float[]{-0.63f,1.72f};
-	float[] arr1=new float[]{-0.9f,1.38f};
+	float[] face1Targets=new float[]{-0.63f,1.72f};
+	float[] face2Targets=new float[]{-0.9f,1.38f};
 
 	void Start () 
 	{
@@ -39,7 +39,7 @@ public class SceneThree : MonoBehaviour
 	}
 	void Update () 
 	{
-		if(i>=2)
+		if(drops>=2)
 		{
 			// Reaching 2 drops unlocks the next button, whichever two fruits were used.
 			GameObject.Find("next").transform.position=new Vector2(2f,3f);
@@ -81,7 +81,7 @@ public class SceneThree : MonoBehaviour
 	}
 	void pinapple()
 	{
-		i+=1;
+		drops+=1;
 
 		GameObject obj=Instantiate(GameObject.Find("p"),new Vector2(-6,0),Quaternion.identity)as GameObject;
 
@@ -89,56 +89,56 @@ public class SceneThree : MonoBehaviour
 		{
 			// Random.Range with int bounds excludes the upper bound, so 0 or 1 picks one of the
 			// two landing spots.
-			obj.transform.DOJump(new Vector2(arr[Random.Range(0,2)],0),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face1Targets[Random.Range(0,2)],0),2f,1,1f,false);
 		}
 		if(GameManager.Instance.charName=="face2")
 		{
-			obj.transform.DOJump(new Vector2(arr1[Random.Range(0,2)],-0.5f),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face2Targets[Random.Range(0,2)],-0.5f),2f,1,1f,false);
 		}
 	}
 	void water()
 	{
-		i+=1;
+		drops+=1;
 
 		GameObject obj=Instantiate(GameObject.Find("w"),new Vector2(-6,0),Quaternion.identity)as GameObject;
 
 		if(GameManager.Instance.charName=="face1")
 		{
-			obj.transform.DOJump(new Vector2(arr[Random.Range(0,2)],0),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face1Targets[Random.Range(0,2)],0),2f,1,1f,false);
 		}
 		if(GameManager.Instance.charName=="face2")
 		{
-			obj.transform.DOJump(new Vector2(arr1[Random.Range(0,2)],-0.5f),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face2Targets[Random.Range(0,2)],-0.5f),2f,1,1f,false);
 		}
 	}
 	void avocoda()
 	{
-		i+=1;
+		drops+=1;
 
 		GameObject obj=Instantiate(GameObject.Find("a"),new Vector2(-6,0),Quaternion.identity)as GameObject;
 
 		if(GameManager.Instance.charName=="face1")
 		{
-			obj.transform.DOJump(new Vector2(arr[Random.Range(0,2)],0),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face1Targets[Random.Range(0,2)],0),2f,1,1f,false);
 		}
 		if(GameManager.Instance.charName=="face2")
 		{
-			obj.transform.DOJump(new Vector2(arr1[Random.Range(0,2)],-0.5f),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face2Targets[Random.Range(0,2)],-0.5f),2f,1,1f,false);
 		}
 	}
 	void lemon()
 	{
-		i+=1;
+		drops+=1;
 
 		GameObject obj=Instantiate(GameObject.Find("l"),new Vector2(-6,0),Quaternion.identity)as GameObject;
 
 		if(GameManager.Instance.charName=="face1")
 		{
-			obj.transform.DOJump(new Vector2(arr[Random.Range(0,2)],0),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face1Targets[Random.Range(0,2)],0),2f,1,1f,false);
 		}
 		if(GameManager.Instance.charName=="face2")
 		{
-			obj.transform.DOJump(new Vector2(arr1[Random.Range(0,2)],-0.5f),2f,1,1f,false);
+			obj.transform.DOJump(new Vector2(face2Targets[Random.Range(0,2)],-0.5f),2f,1,1f,false);
 		}
 	}
 	void setting()
