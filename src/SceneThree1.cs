@@ -45,9 +45,9 @@ public class SceneThree1 : MonoBehaviour
 	public void manager()
 	{
 
-		StartCoroutine(waitfor());
+		StartCoroutine(treatSpots());
 	}
-	IEnumerator waitfor()
+	IEnumerator treatSpots()
 	{
 		// Removing Drag2 stops the player dragging the injection while the scripted path runs.
 		Destroy(GameObject.Find("inj").GetComponent<Drag2>());
@@ -83,7 +83,7 @@ public class SceneThree1 : MonoBehaviour
 	/// Disables every plaster button for 2 seconds after a press, so taps cannot stack plasters
 	/// while one is jumping.
 	/// </summary>
-	IEnumerator but()
+	IEnumerator lockButtons()
 	{
 		
 		GameObject.Find("pl1").GetComponent<BoxCollider>().enabled=false;
@@ -107,7 +107,7 @@ public class SceneThree1 : MonoBehaviour
 		
 		obj.transform.DOJump(GameObject.Find("i1").transform.position,1f,1,1f,false);
 		
-		StartCoroutine(but());
+		StartCoroutine(lockButtons());
 
 	}
 	void pl2()
@@ -116,7 +116,7 @@ public class SceneThree1 : MonoBehaviour
 		
 		obj.transform.DOJump(GameObject.Find("i2").transform.position,1f,1,1f,false);
 		
-		StartCoroutine(but());
+		StartCoroutine(lockButtons());
 
 	}
 	void pl3()
@@ -125,7 +125,7 @@ public class SceneThree1 : MonoBehaviour
 		
 		obj.transform.DOJump(GameObject.Find("i3").transform.position,1f,1,1f,false);
 		
-		StartCoroutine(but());
+		StartCoroutine(lockButtons());
 
 	}
 	void pl4()
@@ -135,7 +135,7 @@ public class SceneThree1 : MonoBehaviour
 		// Targets i1, the same point pl1 uses.
 		obj.transform.DOJump(GameObject.Find("i1").transform.position,1f,1,1f,false);
 
-		StartCoroutine(but());
+		StartCoroutine(lockButtons());
 		
 	}
 
