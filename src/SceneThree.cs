@@ -83,7 +83,7 @@ public class SceneThree : MonoBehaviour
 	{
 		drops+=1;
 
-		GameObject obj=Instantiate(GameObject.Find("p"),new Vector2(-6,0),Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("p"),new Vector2(-6,0),Quaternion.identity);
 
 		if(GameManager.Instance.charName=="face1")
 		{
@@ -100,7 +100,7 @@ public class SceneThree : MonoBehaviour
 	{
 		drops+=1;
 
-		GameObject obj=Instantiate(GameObject.Find("w"),new Vector2(-6,0),Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("w"),new Vector2(-6,0),Quaternion.identity);
 
 		if(GameManager.Instance.charName=="face1")
 		{
@@ -115,7 +115,7 @@ public class SceneThree : MonoBehaviour
 	{
 		drops+=1;
 
-		GameObject obj=Instantiate(GameObject.Find("a"),new Vector2(-6,0),Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("a"),new Vector2(-6,0),Quaternion.identity);
 
 		if(GameManager.Instance.charName=="face1")
 		{
@@ -130,7 +130,7 @@ public class SceneThree : MonoBehaviour
 	{
 		drops+=1;
 
-		GameObject obj=Instantiate(GameObject.Find("l"),new Vector2(-6,0),Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("l"),new Vector2(-6,0),Quaternion.identity);
 
 		if(GameManager.Instance.charName=="face1")
 		{

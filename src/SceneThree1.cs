@@ -103,7 +103,7 @@ public class SceneThree1 : MonoBehaviour
 
 	void pl1()
 	{
-		GameObject obj=Instantiate(GameObject.Find("ppl1"),GameObject.Find("pl1").transform.position,Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("ppl1"),GameObject.Find("pl1").transform.position,Quaternion.identity);
 		
 		obj.transform.DOJump(GameObject.Find("i1").transform.position,1f,1,1f,false);
 		
@@ -112,7 +112,7 @@ public class SceneThree1 : MonoBehaviour
 	}
 	void pl2()
 	{
-		GameObject obj=Instantiate(GameObject.Find("ppl2"),GameObject.Find("pl2").transform.position,Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("ppl2"),GameObject.Find("pl2").transform.position,Quaternion.identity);
 		
 		obj.transform.DOJump(GameObject.Find("i2").transform.position,1f,1,1f,false);
 		
@@ -121,7 +121,7 @@ public class SceneThree1 : MonoBehaviour
 	}
 	void pl3()
 	{
-		GameObject obj=Instantiate(GameObject.Find("ppl3"),GameObject.Find("pl3").transform.position,Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("ppl3"),GameObject.Find("pl3").transform.position,Quaternion.identity);
 		
 		obj.transform.DOJump(GameObject.Find("i3").transform.position,1f,1,1f,false);
 		
@@ -130,7 +130,7 @@ public class SceneThree1 : MonoBehaviour
 	}
 	void pl4()
 	{
-		GameObject obj=Instantiate(GameObject.Find("ppl4"),GameObject.Find("pl4").transform.position,Quaternion.identity)as GameObject;
+		GameObject obj=Instantiate(GameObject.Find("ppl4"),GameObject.Find("pl4").transform.position,Quaternion.identity);
 
 		// Targets i1, the same point pl1 uses.
 		obj.transform.DOJump(GameObject.Find("i1").transform.position,1f,1,1f,false);
